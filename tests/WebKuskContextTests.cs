@@ -143,12 +143,12 @@ namespace TransportinfoWebApi.EFModels.Tests
 
             using (var db = new WebKuskContext(options))
             {
-                var headers = from e in db.TiConsignmentEvent
-                              join a in db.TiConsignmentEventApplicationArea on e.ApplicationareaId equals a.ApplicationareaId
-                              orderby e.ActorId
-                              select new { a.ControlSender, a.ControlCreatedTs };
+                var headers = (from e in db.TiConsignmentEvent
+                               join a in db.TiConsignmentEventApplicationArea on e.ApplicationareaId equals a.ApplicationareaId
+                               orderby e.ActorId
+                               select new { a.ControlSender, a.ControlCreatedTs }).ToList();
                 Assert.Equal(new[] { "NORTH", "SOUTH", "NORTH" }, headers.Select(h => h.ControlSender));
-                Assert.Equal(1767225600000, headers.First().ControlCreatedTs);
+                Assert.Equal(1767225600000, headers[0].ControlCreatedTs);
             }
         }
 
