@@ -113,4 +113,4 @@ namespace TransportinfoWebApi.EFModels
             }
         }
     }
- }
+}
