@@ -998,8 +998,8 @@ namespace TransportinfoWebApi.EFModels
                     .HasConstraintName("FK_TiConsignmentEventUser_consignmentevent");
             });
 
-            // Invalid-side contacts, with 200-character columns and 600 for the name, so raw
-            // contact data fits even when it breaks the valid limits.
+            // Invalid-side contacts, with 200-character columns, 100 for the user id and 600 for the
+            // name, so raw contact data fits even when it breaks the valid limits.
             modelBuilder.Entity<TiConsignmentEventUserInvalid>(entity =>
             {
                 entity.HasKey(e => e.ConsignmenteventuserinvalidId);
